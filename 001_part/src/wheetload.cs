@@ -1,0 +1,59 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class wheetload : MonoBehaviour {
+
+    public GameObject wheetOntroly,wheetintroly2, wheetintroly3;
+    public GameObject wheetinfield1, wheetinfield2, wheetinfiled3;
+    public GameObject complete;
+
+    void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+
+    public void OnTriggerEnter(Collider col)
+    {
+        // The three coroutines run side by side on scaled time. Wheat moves at 1.5, 2.5 and 4
+        // seconds, and jj completes the level last. Entering the trigger again starts another set.
+        if(col.gameObject.tag == "Load3")
+        {
+            StartCoroutine(jj());
+            StartCoroutine(hh());
+            StartCoroutine(kk());
+
+        }
+    }
+
+    IEnumerator hh()
+    {
+        yield return new WaitForSeconds(1.5f);
+        wheetinfield1.SetActive(false);
+        wheetOntroly.SetActive(true);
+    }
+    IEnumerator kk()
+    {
+        yield return new WaitForSeconds(2.5f);
+        wheetinfield2.SetActive(false);
+        wheetintroly2.SetActive(true);
+    }
+    IEnumerator jj()
+    {
+        yield return new WaitForSeconds(4f);
+        wheetinfiled3.SetActive(false);
+        wheetintroly3.SetActive(true);
+       
+        hhh();
+    }
+
+    void hhh()
+    {
+        complete.SetActive(true);
+        Time.timeScale = 0f;
+      
+    }
+}
