@@ -328,6 +328,7 @@ public class GamePlayTractor : MonoBehaviour
 
     public void Main_Menu()
     {
+        LevelCompleteTractor.n = 0;
         Application.LoadLevel(0);
         if (PlayerPrefs.GetString("adsShow") != "false")
         {

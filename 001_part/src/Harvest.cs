@@ -14,13 +14,13 @@ public class Harvest : MonoBehaviour
     public GameObject pic, pic2,pic3,pic4,pic5;
 
     /// <summary>
-    /// count is static and Start never resets it, so it carries over across scene reloads in one
-    /// session.
+    /// count is static, so Start resets it for each play of the level.
     /// </summary>
     static int count = 0;
     // Use this for initialization
     void Start()
     {
+        count = 0;
 
     }
 

@@ -21,10 +21,8 @@ public class LevelComplete : MonoBehaviour
 
         if (o.gameObject.tag == "Comp")
         {
-            c += 1;
-            // c is incremented before indexing, so Cubes[0] is never hidden, and the array needs
-            // more than c elements or this throws.
             Cubes[c].SetActive(false);
+            c += 1;
         }
         if (c > 80)
         {

@@ -122,9 +122,10 @@ public class TimerTest : MonoBehaviour {
             rewardedPanel.SetActive(true);
         }
 
-        // These readings are checked for every level. Levels above 5 start at 120, so only the
-        // checks from "100" down can match there. Each reading lasts about one second, so
-        // repeating SetActive calls are harmless.
+        // These readings step the gauge for levels 1-5, which start at 180. Each reading lasts
+        // about one second, so repeating SetActive calls are harmless.
+        if (MainMenu.levelNo <= 5)
+        {
         if (levelTime.text == "180")
         {
             f8.SetActive(false);
@@ -165,6 +166,7 @@ public class TimerTest : MonoBehaviour {
         if (levelTime.text == "10")
         {
             f1.SetActive(false);
+        }
         }
 
         // Levels above 5 run on the shorter scale that fits their 120-second start: one gauge step

@@ -18,6 +18,7 @@ public class galvazo : MonoBehaviour {
         if (o.gameObject.tag == "Cul")
         {
             fiiler.enabled = true;
+            panioff = false;
             print("pani on");
         }
        
@@ -39,7 +40,7 @@ public class galvazo : MonoBehaviour {
             fiiler.fillAmount += 0.0005f;
         }
 
-        // panioff is never cleared, so after "Uncul" pani is reset every frame.
+        // After "Uncul" pani is reset every frame, until "Cul" clears panioff.
         if (panioff == true)
         {
             pani = false;
