@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -10,29 +11,49 @@ static class Game
 {
     public static void Open(int scene, int level = 1)
     {
-        Engine.Reset();
-        PlayerPrefs.DeleteAll();
-        AdsManager.Instance.calls.Clear();
-        StoreBilling.paid.Clear();
-        Advertisement.testVideo = null;
+        Fresh();
         MainMenu.levelNo = level;
-        MainMenu.comingFromNext = false;
-        LevelCompleteTractor.n = 0;
         Scenes.Register();
         Engine.LoadScene(scene);
         Engine.RunFrames(1);
     }
 
+    /// <summary>No scene, nothing saved, nothing asked of the stand-ins.</summary>
+    public static void Fresh()
+    {
+        Engine.Reset();
+        PlayerPrefs.DeleteAll();
+        AdsManager.Instance.calls.Clear();
+        StoreBilling.paid.Clear();
+        Advertisement.testVideo = null;
+        MainMenu.comingFromNext = false;
+        LevelCompleteTractor.n = 0;
+    }
+
     public static GameObject Obj(string name) => Engine.objects.First(o => o.name == name);
 
-    public static bool Shown(string name) => Obj(name).activeInHierarchy;
+    public static bool Shown(string name) => Obj(name).activeSelf;
 
     public static T Script<T>() => Engine.objects.Select(o => o.GetComponent<T>()).First(s => s != null);
 
-    /// <summary>Drives the active tractor into the trigger tagged tag.</summary>
-    public static void Drive(GameObject tractor, string tag)
+    /// <summary>Drives the vehicle into the scene's trigger tagged tag, or into that many new ones, a frame each.</summary>
+    public static void Drive(GameObject vehicle, string tag, int newOnes = 0)
     {
-        tractor.transform.position = GameObject.FindGameObjectWithTag(tag).transform.position;
-        Engine.RunFrames(1);
+        for (int i = 0; i < Math.Max(newOnes, 1); i++)
+        {
+            var trigger = newOnes == 0 ? GameObject.FindGameObjectWithTag(tag) : Trigger(tag);
+            vehicle.transform.position = trigger.transform.position;
+            Engine.RunFrames(1);
+        }
+    }
+
+    static int placed;
+
+    public static GameObject Trigger(string tag)
+    {
+        var trigger = new GameObject(tag) { tag = tag };
+        trigger.transform.position = new Vector3(1000 + 10 * placed++, 0, 0);
+        trigger.AddComponent<BoxCollider>().isTrigger = true;
+        return trigger;
     }
 }
