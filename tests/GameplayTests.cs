@@ -77,6 +77,7 @@ public class GameplayTests
         Assert.Equal(1, Time.timeScale);
         LevelCompleteTractor.n = 55;
         Play.Main_Menu();
+        Assert.Contains("ShowInterstitial", AdsManager.Instance.calls);
         Engine.RunFrames(1);
         Assert.Equal(0, Application.loadedLevel);
         Assert.Equal(0, LevelCompleteTractor.n);
