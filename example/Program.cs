@@ -1,10 +1,14 @@
 // The game's start: it does Unity's part on the engine stand-in (stubs/UnityEngine). It opens the
-// menu scene and reads the player's actions from standard input, one a line:
-//   NAME           a button whose OnClick calls the public method NAME of the open scene's scripts
+// scene named by its argument (the menu, 0, by default) and reads the player's actions from standard
+// input, one a line:
+//   NAME [NUMBER]  a button whose OnClick calls the public method NAME of the open scene's scripts,
+//                  passing the number if one is given
 //   show NAME      a button that shows the object NAME
+//   click NAME     a tap on the object NAME in the world
 //   key Escape     the back key
-//   drive TAG      the active tractor drives into the trigger tagged TAG
+//   drive TAG      the vehicle drives into the first showing trigger tagged TAG
 //   wait SECONDS   time goes by
+//   look NAME      what can be seen of the object NAME
 // After each line it prints what changed on screen. It ends at the end of its input or when the game quits.
 using System;
 using System.Collections.Generic;
@@ -16,12 +20,13 @@ using UnityEngine.UI;
 bool opened = false;
 var shown = new HashSet<GameObject>();
 var labels = new List<string>();
+var paused = false;
 Scenes.Register(() =>
 {
     opened = true;
     shown = Shown();
 });
-Engine.LoadScene(0);
+Engine.LoadScene(args.Length > 0 && int.TryParse(args[0], out var first) ? first : 0);
 Engine.RunFrames(1);
 Print();
 string line;
@@ -29,7 +34,14 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
 {
     shown = Shown();
     labels = Labels();
+    paused = AudioListener.pause;
     opened = false;
+    if (line.StartsWith("look "))
+    {
+        var seen = Engine.objects.FirstOrDefault(o => o.name == line.Substring(5).Trim());
+        Console.WriteLine(seen == null ? "no such object: " + line.Substring(5).Trim() : Look(seen));
+        continue;
+    }
     var error = Act(line.Trim());
     if (error != null)
     {
@@ -69,6 +81,38 @@ void Print()
     {
         Console.WriteLine("labels: " + string.Join(" | ", drawn));
     }
+    if (AudioListener.pause != paused)
+    {
+        Console.WriteLine(AudioListener.pause ? "sound paused" : "sound resumed");
+    }
+}
+
+string Xyz(Vector3 v) => string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", v.x, v.y, v.z);
+
+// Whether the object shows, where it stands and faces, which of the objects it holds are hidden, and what of it can be seen.
+string Look(GameObject o)
+{
+    var t = o.transform;
+    var seen = new List<string> { o.name + (o.activeInHierarchy ? " shows" : " is hidden") + " at " + Xyz(t.position) + " facing " + Xyz(t.rotation * Vector3.forward) + " up " + Xyz(t.up)
+        + (t.parent == null ? "" : " in " + t.parent.name) };
+    var inside = Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).gameObject).Where(c => !c.activeSelf).Select(c => c.name).ToList();
+    if (inside.Any())
+    {
+        seen.Add("hidden inside: " + string.Join(", ", inside));
+    }
+    var data = o.GetComponent<Terrain>()?.terrainData;
+    var layers = data?.GetAlphamaps(0, 0, data.alphamapWidth, data.alphamapHeight);
+    seen.AddRange(new[]
+    {
+        o.GetComponent<Text>() is Text text ? "text: " + text.text : null,
+        o.GetComponent<Image>() is Image image ? "fill: " + image.fillAmount.ToString("0.###", CultureInfo.InvariantCulture) + (image.enabled ? "" : " (not drawn)") : null,
+        o.GetComponent<Renderer>() is Renderer renderer ? string.Format(CultureInfo.InvariantCulture, "colour: r {0} g {1} b {2}", renderer.material.color.r, renderer.material.color.g, renderer.material.color.b) : null,
+        o.GetComponent<Animation>()?.lastPlayed is string played ? "animation: " + played : null,
+        o.GetComponent<AudioSource>()?.lastPlayed is AudioClip clip ? "sound: " + clip.name : null,
+        layers == null ? null : "layer weights: " + string.Join(", ", Enumerable.Range(0, data.alphamapLayers)
+            .Select(l => layers.Cast<float>().Where((w, i) => i % data.alphamapLayers == l).Sum().ToString("0.##", CultureInfo.InvariantCulture))),
+    }.Where(s => s != null));
+    return string.Join("; ", seen);
 }
 
 string Act(string line)
@@ -100,31 +144,34 @@ string Act(string line)
             }
             target.SetActive(true);
             break;
+        case "click":
+            var tapped = Engine.objects.FirstOrDefault(o => o.name == arg);
+            if (tapped == null)
+            {
+                return "no such object: " + arg;
+            }
+            Engine.SendMessage(tapped, "OnMouseDown");
+            break;
         case "drive":
-            var game = Engine.objects.Select(o => o.GetComponent<GamePlayTractor>()).FirstOrDefault(g => g != null);
-            var tractor = game == null ? null : new[] { game.tractor, game.wholeTractor1, game.wholeTractor2, game.wholeTractor3, game.wholeTractor4, game.wholeTractor5 }.FirstOrDefault(t => t.activeInHierarchy);
-            var trigger = GameObject.FindGameObjectsWithTag(arg).FirstOrDefault(o => o.GetComponent<Collider>() != null);
-            if (tractor == null)
+            var missing = Scenes.Drive(arg);
+            if (missing != null)
             {
-                return "no tractor to drive here";
+                return missing;
             }
-            if (trigger == null)
-            {
-                return "no such trigger: " + arg;
-            }
-            tractor.transform.position = trigger.transform.position;
             break;
         default:
+            // A button passes no value, or one number; any other word after the name matches none.
+            var values = arg == "" ? new object[0] : float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? new object[] { number } : null;
             var buttons = Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>())
-                .Select(s => (script: s, method: s.GetType().GetMethod(words[0], Type.EmptyTypes)))
-                .Where(b => b.method != null && b.method.DeclaringType.Namespace == null).ToList();
+                .SelectMany(s => s.GetType().GetMethods().Where(m => m.Name == words[0] && m.GetParameters().Length == values?.Length).Select(m => (script: s, method: m)))
+                .Where(b => b.method.DeclaringType.Namespace == null).ToList();
             if (buttons.Count == 0)
             {
                 return "no such button: " + line;
             }
             try
             {
-                buttons.ForEach(b => b.method.Invoke(b.script, null));
+                buttons.ForEach(b => b.method.Invoke(b.script, values.Select(v => Convert.ChangeType(v, b.method.GetParameters()[0].ParameterType)).ToArray()));
             }
             catch (System.Reflection.TargetInvocationException e)
             {

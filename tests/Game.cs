@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -6,20 +5,11 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Opens a scene through the start's builders, as a new run of the game would.</summary>
+/// <summary>Opens a scene through the start's builders, as a new run of the game would, and plays it as the start does.</summary>
 static class Game
 {
+    /// <summary>The scene, from nothing saved and nothing asked of the stand-ins.</summary>
     public static void Open(int scene, int level = 1)
-    {
-        Fresh();
-        MainMenu.levelNo = level;
-        Scenes.Register();
-        Engine.LoadScene(scene);
-        Engine.RunFrames(1);
-    }
-
-    /// <summary>No scene, nothing saved, nothing asked of the stand-ins.</summary>
-    public static void Fresh()
     {
         Engine.Reset();
         PlayerPrefs.DeleteAll();
@@ -28,32 +18,29 @@ static class Game
         Advertisement.testVideo = null;
         MainMenu.comingFromNext = false;
         LevelCompleteTractor.n = 0;
+        Powerup.power = 0;
+        countdown.timeLeft = 70;
+        MainMenu.levelNo = level;
+        Scenes.Register();
+        Engine.LoadScene(scene);
+        Engine.RunFrames(1);
     }
 
     public static GameObject Obj(string name) => Engine.objects.First(o => o.name == name);
 
     public static bool Shown(string name) => Obj(name).activeSelf;
 
+    public static bool Gone(string name) => !Engine.objects.Any(o => o.name == name);
+
     public static T Script<T>() => Engine.objects.Select(o => o.GetComponent<T>()).First(s => s != null);
 
-    /// <summary>Drives the vehicle into the scene's trigger tagged tag, or into that many new ones, a frame each.</summary>
-    public static void Drive(GameObject vehicle, string tag, int newOnes = 0)
+    /// <summary>The start's `drive TAG`, that many times: the vehicle goes into the first showing piece tagged tag, a frame each.</summary>
+    public static void Drive(string tag, int times = 1)
     {
-        for (int i = 0; i < Math.Max(newOnes, 1); i++)
+        for (int i = 0; i < times; i++)
         {
-            var trigger = newOnes == 0 ? GameObject.FindGameObjectWithTag(tag) : Trigger(tag);
-            vehicle.transform.position = trigger.transform.position;
+            Assert.Null(Scenes.Drive(tag));
             Engine.RunFrames(1);
         }
-    }
-
-    static int placed;
-
-    public static GameObject Trigger(string tag)
-    {
-        var trigger = new GameObject(tag) { tag = tag };
-        trigger.transform.position = new Vector3(1000 + 10 * placed++, 0, 0);
-        trigger.AddComponent<BoxCollider>().isTrigger = true;
-        return trigger;
     }
 }

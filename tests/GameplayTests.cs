@@ -36,6 +36,18 @@ public class GameplayTests
     }
 
     [Fact]
+    public void EveryLevelHasOneVehicleThatDrivesToItsEnd()
+    {
+        for (int level = 1; level <= 15; level++)
+        {
+            Open(1, level);
+            Assert.Single(Engine.objects, o => o.activeInHierarchy && o.GetComponent<TractorAttach>() != null);
+            Drive("stop");
+            Assert.True(Shown("levelComp"), "level " + level);
+        }
+    }
+
+    [Fact]
     public void HintsHideAfterFiveSecondsOfUnpausedTime()
     {
         Open(1, 1);
@@ -110,56 +122,57 @@ public class GameplayTests
     [Fact]
     public void HintsAndQuestsFollowTheCountAndTheLevelCompletesAt55()
     {
-        Open(1, 1);
-        var tractor = Obj("tractor");
-        Drive(tractor, "comp", 7);
+        Open(1, 2);
+        Drive("comp", 7);
         Assert.True(Shown("h1"));
-        Drive(tractor, "comp", 8);
+        Drive("comp", 8);
         Assert.True(Shown("q1"));
         Assert.False(Shown("h1"));
-        Drive(tractor, "comp", 7);
+        Drive("comp", 7);
         Assert.True(Shown("h2"));
-        Drive(tractor, "comp", 8);
+        Drive("comp", 8);
         Assert.True(Shown("q2"));
         Assert.False(Shown("q1") || Shown("h2"));
-        Drive(tractor, "comp", 7);
+        Drive("comp", 7);
         Assert.True(Shown("h3"));
-        Drive(tractor, "comp", 8);
+        Drive("comp", 8);
         Assert.True(Shown("q3"));
         Assert.False(Shown("h3"));
-        Drive(tractor, "comp", 7);
+        Drive("comp", 7);
         Assert.True(Shown("h4"));
         Assert.False(Shown("l"));
-        Drive(tractor, "comp", 3);
+        Drive("comp", 3);
         Assert.Equal(55, LevelCompleteTractor.n);
         Assert.True(Shown("q4") && Shown("l") && Fountain_Move.q4bol);
         Assert.False(Shown("q2") || Shown("q3") || Shown("h4") || Shown("Comp"));
         Assert.Equal(0, Time.timeScale);
-        Assert.Equal(2, PlayerPrefs.GetInt("levels"));
+        Assert.Equal(3, PlayerPrefs.GetInt("levels"));
         Obj("q1").SetActive(true);
         Engine.RunFrames(1);
         Assert.False(Shown("q1"));
     }
 
     [Fact]
-    public void AttachingSwapsTheLooseImplementAndCamera()
+    public void AttachingSwapsTheLooseImplementAndCameraAndTheAttachedTractorDrivesOn()
     {
         Open(1, 1);
-        Drive(Obj("tractor"), "AC");
-        Assert.True(Shown("Plough1") && Shown("rccMainCamera") && Shown("tractor"));
-        Assert.False(Shown("Cultivator") || Shown("Tractor") || Shown("back_camera"));
+        Drive("AC");
+        Assert.True(Shown("wholeTractor1") && Shown("rccMainCamera"));
+        Assert.False(Shown("Cultivator") || Shown("tractor") || Shown("back_camera"));
+        Drive("stop");
+        Assert.True(Shown("levelComp"));
     }
 
     [Fact]
     public void EachAttachTriggerSwapsItsOwnPair()
     {
-        foreach (var (tag, attached, loose) in new[] { ("AD", "Drill1", "seedDrill"), ("AS", "Sprayer1", "sprayTank"), ("AT", "Tanker1", "waterTank"), ("ATR", "Trolley1", "Trolley2"), ("LEV8", "TracTrolley8", "trolley") })
+        foreach (var (tag, attached, loose) in new[] { ("AD", "wholeTractor2", "seedDrill"), ("AS", "wholeTractor4", "sprayTank"), ("AT", "wholeTractor3", "waterTank"), ("ATR", "Trolley1", "Trolley2"), ("LEV8", "TracTrolley8", "trolley") })
         {
             Open(1, 11);
             Obj(loose).SetActive(true);
-            Drive(Obj("tractor"), tag);
+            Drive(tag);
             Assert.True(Shown(attached));
-            Assert.False(Shown(loose) || Shown("Plough1"));
+            Assert.False(Shown(loose) || Shown("tractor") || Shown("wholeTractor1"));
         }
     }
 
@@ -169,7 +182,7 @@ public class GameplayTests
         Open(1, 1);
         var tractor = Obj("tractor");
         var land = tractor.GetComponent<LandCultivateByIn>();
-        Drive(tractor, "Cul");
+        Drive("Cul");
         Assert.True(Shown("Cultivate") && Shown("Cube1") && GasButton.Swap);
         Assert.False(Shown("Cube2") || Shown("Arrow"));
         int marks = land.c;
@@ -181,7 +194,7 @@ public class GameplayTests
         tractor.GetComponent<Field>().UnCulivateLand();
         Assert.True(Shown("Cultivate") && Shown("Cultivator2"));
         Assert.False(Shown("levelCompCube") || Shown("Cultivator1"));
-        Drive(tractor, "Uncul");
+        Drive("Uncul");
         Assert.True(Shown("Arrow"));
         Assert.False(GasButton.Swap || Shown("CultivateButton"));
         marks = land.c;
@@ -191,12 +204,12 @@ public class GameplayTests
         Assert.True(GasButton.Swap);
         tractor.GetComponent<GasButton>().PointerUp();
         Assert.False(GasButton.Swap);
-        Drive(tractor, "Unc");
+        Drive("Unc");
         Assert.True(Shown("Cube2") && Shown("Cultivator2"));
         Assert.False(Shown("Cultivate") || Shown("Cube1"));
-        Drive(tractor, "g");
+        Drive("g");
         Assert.False(Shown("cube"));
-        Drive(tractor, "stop");
+        Drive("stop");
         Assert.True(Shown("levelComp"));
         Assert.Equal(0, Time.timeScale);
     }
@@ -204,15 +217,14 @@ public class GameplayTests
     [Fact]
     public void SowingHidesOneCubePerPieceFromTheFirstAndCompletesPast80()
     {
-        Open(1, 3);
-        var tractor = Obj("tractor");
-        Drive(tractor, "Comp", 1);
-        Assert.False(Shown("LevelCube0"));
-        Assert.True(Shown("LevelCube1"));
-        Drive(tractor, "Comp", 79);
+        Open(1, 4);
+        Drive("Comp");
+        Assert.False(Shown("LevelCube1"));
+        Assert.True(Shown("LevelCube2"));
+        Drive("Comp", 79);
         Assert.False(Shown("Levelcomplete"));
-        Drive(tractor, "Comp", 1);
-        Assert.False(Shown("LevelCube80"));
+        Drive("Comp");
+        Assert.False(Shown("LevelCube81"));
         Assert.True(Shown("Levelcomplete"));
     }
 
@@ -222,19 +234,19 @@ public class GameplayTests
         Open(1, 5);
         var tractor = Obj("tractor");
         var gauge = Obj("fiiler").GetComponent<Image>();
-        Drive(tractor, "Cul");
+        Drive("Cul");
         Assert.True(Shown("CultivateButton") && gauge.enabled);
         tractor.GetComponent<Spray>().Watering();
         tractor.GetComponent<galvazo>().Watering();
         Engine.RunFrames(100);
         Assert.True(Shown("foutain"));
         Assert.InRange(gauge.fillAmount, 0.049f, 0.051f);
-        Drive(tractor, "Uncul");
+        Drive("Uncul");
         float filled = gauge.fillAmount;
         Engine.RunFrames(10);
         Assert.Equal(filled, gauge.fillAmount);
         Assert.False(Shown("foutain") || Shown("CultivateButton") || gauge.enabled);
-        Drive(tractor, "Cul");
+        Drive("Cul");
         tractor.GetComponent<galvazo>().Watering();
         Engine.RunFrames(10);
         Assert.InRange(gauge.fillAmount, filled + 0.0049f, filled + 0.0051f);
@@ -243,35 +255,24 @@ public class GameplayTests
     [Fact]
     public void TerrainColourMovesLayerOneIntoLayerTwo()
     {
-        Fresh();
-        var data = new TerrainData { alphamapResolution = 2, alphamapLayers = 3 };
-        var map = new float[2, 2, 3];
-        map[0, 1, 0] = 0.1f;
-        map[0, 1, 1] = 0.7f;
-        map[0, 1, 2] = 0.2f;
-        map[1, 0, 1] = 0.3f;
-        map[1, 0, 2] = 0.6f;
-        data.SetAlphamaps(0, 0, map);
-        var changer = new GameObject("terrain").AddComponent<TerrainTextureChanger>();
-        changer.terrain = changer.gameObject.AddComponent<Terrain>();
-        changer.terrain.terrainData = data;
+        Open(1);
+        var changer = Script<TerrainTextureChanger>();
         changer.TerrainColour();
-        var after = data.GetAlphamaps(0, 0, 2, 2);
-        Assert.Equal(new[] { 0.1f, 0f, 0.7f, 0f, 0f, 0.6f }, new[] { after[0, 1, 0], after[0, 1, 1], after[0, 1, 2], after[1, 0, 0], after[1, 0, 1], after[1, 0, 2] });
+        var after = changer.terrain.terrainData.GetAlphamaps(0, 0, 2, 2);
+        Assert.Equal(new[] { 0.2f, 0f, 0.5f, 0.1f, 0f, 0.7f, 0f, 0f, 1f, 0.5f, 0f, 0.5f }, after.Cast<float>());
     }
 
     [Fact]
     public void HarvestShowsProgressAndCompletesAt100()
     {
         Open(1, 10);
-        var harvester = Obj("wholeTractor5");
-        Drive(harvester, "HR", 21);
+        Drive("HR", 21);
         Assert.True(Shown("pic"));
         Assert.False(Shown("pic2"));
-        Drive(harvester, "HR", 78);
+        Drive("HR", 78);
         Assert.True(Shown("pic4"));
         Assert.False(Shown("pic5") || Shown("com"));
-        Drive(harvester, "HR", 1);
+        Drive("HR", 1);
         Assert.True(Shown("pic5") && Shown("com"));
         Assert.Equal(0, Time.timeScale);
     }
@@ -280,7 +281,7 @@ public class GameplayTests
     public void ReplayedHarvestStartsFromZero()
     {
         Open(1, 10);
-        Drive(Obj("wholeTractor5"), "HR", 100);
+        Drive("HR", 100);
         Play.restart();
         Engine.RunFrames(3);
         Assert.False(Shown("com") || Shown("pic"));
@@ -291,7 +292,7 @@ public class GameplayTests
     public void LoadingMovesTheWheatIntoTheTrolleyAndCompletes()
     {
         Open(1, 11);
-        Drive(Obj("tractor"), "Load3");
+        Drive("Load3");
         Engine.RunSeconds(1.45f);
         Assert.False(Shown("wheetOntroly"));
         Engine.RunSeconds(0.1f);
@@ -356,12 +357,8 @@ public class GameplayTests
     [Fact]
     public void CountdownFailsTheLevelAtZero()
     {
-        Fresh();
-        var clock = new GameObject("clock");
-        clock.AddComponent<Text>();
-        var countdown = clock.AddComponent<countdown>();
-        countdown.LevelFailed = new GameObject("failed");
-        countdown.LevelFailed.SetActive(false);
+        Open(2);
+        var countdown = Script<countdown>();
         countdown.startTimer(3);
         Engine.RunSeconds(2.9f);
         Assert.False(countdown.LevelFailed.activeSelf);
@@ -374,16 +371,15 @@ public class GameplayTests
     [Fact]
     public void TimerClassDrawsMinutesAndSecondsUntilGameOver()
     {
-        Fresh();
-        var timer = new GameObject("timer").AddComponent<timerClass>();
-        timer.timer = 125.5f;
-        timer.guiskin = new GUISkin { customStyles = new GUIStyle[7] };
-        Engine.RunFrames(1);
-        Assert.Equal(new[] { "02:05" }, GUI.labels);
-        Assert.NotNull(timer.GetComponent<AudioSource>());
-        Engine.RunSeconds(125.6f);
+        Open(2);
+        var timer = Script<timerClass>();
+        Assert.Contains("00:59", GUI.labels);
+        Engine.RunSeconds(58.9f);
+        Assert.Contains("00:01", GUI.labels);
+        Assert.False(timer.isGameOver);
+        Engine.RunSeconds(1.2f);
         Assert.True(timer.isGameOver);
-        Assert.Equal(new[] { "00:00" }, GUI.labels);
+        Assert.Contains("00:00", GUI.labels);
     }
 
     [Fact]
@@ -396,19 +392,13 @@ public class GameplayTests
             cameras.CamChangeLeft();
             Assert.Equal(new[] { view }, new[] { "LeftCamera", "RightCamera", "TopCamera", "rccMainCamera" }.Where(Shown));
         }
-        var follower = new GameObject("camera").AddComponent<CameraFollow2D>();
-        follower.transform.position = new Vector3(0, 0, -10);
-        follower.target = new GameObject("target").transform;
-        follower.target.position = new Vector3(3, 4, 5);
-        var arrow = new GameObject("arrow").AddComponent<ArrowMovement>();
-        arrow.transform.position = new Vector3(0, 5, 0);
-        arrow.CheckPoints = new[] { new GameObject("checkpoint").transform };
-        arrow.CheckPoints[0].position = new Vector3(10, 0, 10);
-        Engine.RunFrames(2);
-        Assert.Equal(new Vector3(3, 4, -10), follower.transform.position);
-        var facing = arrow.transform.rotation * Vector3.forward;
+        var facing = Obj("Arrow").transform.rotation * Vector3.forward;
         Assert.Equal(0.7071f, facing.x, 3);
         Assert.Equal(0f, facing.y, 3);
         Assert.Equal(0.7071f, facing.z, 3);
+        Open(2);
+        Obj("bus").transform.position = new Vector3(3, 4, 5);
+        Engine.RunFrames(1);
+        Assert.Equal(new Vector3(3, 4, -10), Obj("camera").transform.position);
     }
 }

@@ -289,15 +289,16 @@ public class MenuTests
     [Fact]
     public void PausingScriptsPauseAudioWhileEnabled()
     {
-        Open(0);
-        var panel = new GameObject("panel");
-        panel.AddComponent<SoundController>();
+        Open(1);
+        var play = Script<GamePlayTractor>();
+        play.PausePanel();
         Assert.True(AudioListener.pause);
-        panel.SetActive(false);
+        play.Resume();
         Assert.False(AudioListener.pause);
-        var music = new GameObject("music").AddComponent<musicONOFF>();
+        play.SettingsBtn();
         Assert.True(AudioListener.pause && musicONOFF.isSound);
-        music.enabled = false;
+        play.restart();
+        Engine.RunFrames(1);
         Assert.False(AudioListener.pause || musicONOFF.isSound);
     }
 

@@ -320,16 +320,16 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Colliders are boxes; when two come to overlap, both objects' scripts hear of it.</summary>
+        /// <summary>Colliders are boxes; when a solid one comes to overlap another, both objects' scripts hear of it. Two triggers never meet.</summary>
         static void Physics()
         {
             var colliders = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Collider>()).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
             {
-                for (int j = i + 1; j < colliders.Count; j++)
+                for (int j = 0; j < colliders.Count && !colliders[i].isTrigger; j++)
                 {
-                    if (colliders[i].gameObject != colliders[j].gameObject && colliders[i].bounds.Intersects(colliders[j].bounds))
+                    if ((colliders[j].isTrigger || j > i) && colliders[i].gameObject != colliders[j].gameObject && colliders[i].bounds.Intersects(colliders[j].bounds))
                     {
                         now.Add((colliders[i], colliders[j]));
                     }

@@ -126,10 +126,10 @@ namespace UnityEngine
         public static void print(object message) => Debug.Log(message);
     }
 
-    /// <summary>Positions and rotations are world values; a child does not move with its parent.</summary>
+    /// <summary>Positions and rotations are world values; a child moves with its parent, but does not turn with it.</summary>
     public class Transform : Component
     {
-        public Vector3 position;
+        Vector3 at;
         public Quaternion rotation = Quaternion.identity;
         internal Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -145,7 +145,19 @@ namespace UnityEngine
             });
         }
 
+        public Vector3 position
+        {
+            get => at;
+            set
+            {
+                var by = value - at;
+                at = value;
+                children.ForEach(c => c.position += by);
+            }
+        }
+
         public Vector3 up => rotation * Vector3.up;
+        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
         public void LookAt(Vector3 worldPosition, Vector3 worldUp) => rotation = Quaternion.LookRotation(worldPosition - position, worldUp);
