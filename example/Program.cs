@@ -137,20 +137,20 @@ string Act(string line)
             Engine.PressKey(key);
             break;
         case "show":
+        case "click":
             var target = Engine.objects.FirstOrDefault(o => o.name == arg);
             if (target == null)
             {
                 return "no such object: " + arg;
             }
-            target.SetActive(true);
-            break;
-        case "click":
-            var tapped = Engine.objects.FirstOrDefault(o => o.name == arg);
-            if (tapped == null)
+            if (words[0] == "show")
             {
-                return "no such object: " + arg;
+                target.SetActive(true);
             }
-            Engine.SendMessage(tapped, "OnMouseDown");
+            else
+            {
+                Engine.SendMessage(target, "OnMouseDown");
+            }
             break;
         case "drive":
             var missing = Scenes.Drive(arg);
