@@ -160,6 +160,16 @@ string Act(string line)
             }
             break;
         default:
+            // The level list's buttons lie under their lock images: LevelN can be tapped only while it shows and LockN doesn't.
+            var level = Engine.objects.FirstOrDefault(o => o.name == words[0] && o.transform.parent?.name == "Levels");
+            if (level != null && !level.activeInHierarchy)
+            {
+                return words[0] + " is not showing";
+            }
+            if (level != null && Engine.objects.Any(o => o.name == "Lock" + words[0].Substring("Level".Length) && o.activeInHierarchy))
+            {
+                return words[0] + " is locked";
+            }
             // A button passes no value, or one number; any other word after the name matches none.
             var values = arg == "" ? new object[0] : float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? new object[] { number } : null;
             var buttons = Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>())

@@ -122,7 +122,7 @@ public class BusAndOtherTests
         Assert.Equal(Vector3.zero, Obj("bus").transform.position);
         Script<CanvasControl>().Main_Menu();
         Engine.RunFrames(1);
-        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(0, Application.loadedLevel);
     }
 
     [Fact]

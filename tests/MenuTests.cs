@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -176,6 +177,18 @@ public class MenuTests
         Assert.Equal(15, PlayerPrefs.GetInt("levels"));
         Assert.False(Shown("Lock15"));
         Assert.Equal("false", PlayerPrefs.GetString("unlockAll"));
+        // One more reward, or level 15 completed, leaves "levels" at 16: every lock stays hidden and none past the last is asked for.
+        Advertisement.testVideo = ShowResult.Finished;
+        locks.watchVideoHere();
+        Assert.Equal(16, PlayerPrefs.GetInt("levels"));
+        var printed = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(printed);
+        Engine.LoadScene(0);
+        Engine.RunFrames(1);
+        Console.SetOut(console);
+        Assert.DoesNotContain("Exception", printed.ToString());
+        Assert.All(Enumerable.Range(2, 14), n => Assert.False(Shown("Lock" + n)));
     }
 
     [Fact]

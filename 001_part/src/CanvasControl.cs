@@ -44,7 +44,7 @@ using UnityEngine.UI;
 		public void Main_Menu()
 		{
 			Time.timeScale = 1;
-			Application.LoadLevel(1);
+			Application.LoadLevel(0);
 		}
 
 		public void Resume()

@@ -31,10 +31,11 @@ public class level_lock : MonoBehaviour
     }
     void unlock(int var)
     {
-        for (int i = 2; i <= var; i++)
+        for (int i = 2; i <= var && i <= 15; i++)
         {
             // Level n's lock is child n + 13 of level_panal, so level 2 hides child 15 and level
-            // 15 hides child 28. Level 1 is never locked, so the loop starts at 2.
+            // 15 hides child 28. Level 1 is never locked, so the loop starts at 2; level 15's lock
+            // is the last, so it stops there even when "levels" is 16.
             level_panal.transform.GetChild(i + 13).gameObject.SetActive(false);
         }
     }
