@@ -40,8 +40,8 @@ public class PlayerCollision_1 : MonoBehaviour {
 			
 			drop.enabled=true;
 			
-			// Drop-off marker is destroyed after 3 seconds, while the level complete screen
-			// appears after 2.
+			// Drop-off marker is destroyed after 3 seconds of real time, while the level complete
+			// screen appears after 2 and freezes time.
 			StartCoroutine(Passengerloading ());
 			StartCoroutine(LevelCompleteloading ());
 			
@@ -54,7 +54,7 @@ public class PlayerCollision_1 : MonoBehaviour {
 	}
 	IEnumerator Passengerloading()
 	{
-		yield return new WaitForSeconds(3f);
+		yield return new WaitForSecondsRealtime(3f);
 		Destroy(d);
 	}
 	

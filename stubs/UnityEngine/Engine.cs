@@ -25,7 +25,7 @@ namespace UnityEngine
         static readonly List<(MonoBehaviour script, string method, double at)> invokes = new List<(MonoBehaviour, string, double)>();
         static readonly List<(GameObject target, double at)> doomed = new List<(GameObject, double)>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
-        static double time;
+        static double time, realtime;
         static int frame;
         static bool loading;
 
@@ -33,7 +33,7 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public IEnumerator body;
-            public double? until;
+            public double? until, realUntil;
             public int frame;
         }
 
@@ -99,6 +99,7 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = step * Time.timeScale;
             time += Time.deltaTime;
+            realtime += step;
             keyDown = keyPressed;
             keyPressed = null;
             foreach (var script in Live().Where(s => !s.started))
@@ -271,6 +272,7 @@ namespace UnityEngine
             }
             routine.frame = frame;
             routine.until = routine.body.Current is WaitForSeconds wait ? time + wait.seconds : (double?)null;
+            routine.realUntil = routine.body.Current is WaitForSecondsRealtime real ? realtime + real.seconds : (double?)null;
             return true;
         }
 
@@ -282,7 +284,8 @@ namespace UnityEngine
                 {
                     routines.Remove(routine);
                 }
-                else if (routine.frame < frame && (routine.until == null || routine.until <= time + early) && !Advance(routine))
+                else if (routine.frame < frame && (routine.until == null || routine.until <= time + early)
+                    && (routine.realUntil == null || routine.realUntil <= realtime + early) && !Advance(routine))
                 {
                     routines.Remove(routine);
                 }

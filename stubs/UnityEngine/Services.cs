@@ -112,6 +112,14 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) => this.seconds = seconds;
     }
 
+    /// <summary>Waits in real time, so it also ends while Time.timeScale is 0.</summary>
+    public class WaitForSecondsRealtime
+    {
+        public readonly float seconds;
+
+        public WaitForSecondsRealtime(float seconds) => this.seconds = seconds;
+    }
+
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
     public class RequireComponent : Attribute
     {
