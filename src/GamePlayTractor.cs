@@ -34,7 +34,7 @@ public class GamePlayTractor : MonoBehaviour
             AttachCult.SetActive(true); Cultivator.SetActive(true);
             GreenCube1.GetComponent<MeshRenderer>().enabled = true;
             GreenCube2.GetComponent<MeshRenderer>().enabled = true;
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
         }
         else if (MainMenu.levelNo == 2)
         {
@@ -47,7 +47,7 @@ public class GamePlayTractor : MonoBehaviour
             back_camera.SetActive(false); rccMainCamera.SetActive(true); wholeTractor1.transform.position = refPoint.transform.position; wholeTractor1.transform.rotation = refPoint.transform.rotation; wholeTractor1.SetActive(true);
             GreenCube1.GetComponent<MeshRenderer>().enabled = false;
             GreenCube2.GetComponent<MeshRenderer>().enabled = false;
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
         }
         else if (MainMenu.levelNo == 3)
         {
@@ -56,7 +56,7 @@ public class GamePlayTractor : MonoBehaviour
             attachSeed.SetActive(true); seedDrill.SetActive(true);
             GreenCube1.GetComponent<MeshRenderer>().enabled = true;
             GreenCube2.GetComponent<MeshRenderer>().enabled = true;
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
         }
         else if (MainMenu.levelNo == 4)
         {
@@ -67,7 +67,7 @@ public class GamePlayTractor : MonoBehaviour
             wholeTractor2.transform.position = refPoint.transform.position; wholeTractor2.transform.rotation = refPoint.transform.rotation; wholeTractor2.SetActive(true);
             GreenCube1.GetComponent<MeshRenderer>().enabled = false;
             GreenCube2.GetComponent<MeshRenderer>().enabled = false;
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
         }
         else if (MainMenu.levelNo == 5)
         {
@@ -77,7 +77,7 @@ public class GamePlayTractor : MonoBehaviour
             harvest.SetActive(false);
             GreenCube1.GetComponent<MeshRenderer>().enabled = true;
             GreenCube2.GetComponent<MeshRenderer>().enabled = true;
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
         }
         else if (MainMenu.levelNo == 6)
         {
@@ -89,7 +89,7 @@ public class GamePlayTractor : MonoBehaviour
             wholeTractor3.transform.position = refPoint.transform.position; wholeTractor3.transform.rotation = refPoint.transform.rotation; wholeTractor3.SetActive(true);
             GreenCube1.GetComponent<MeshRenderer>().enabled = false;
             GreenCube2.GetComponent<MeshRenderer>().enabled = false;
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
         }
         else if (MainMenu.levelNo == 7)
         {
@@ -99,7 +99,7 @@ public class GamePlayTractor : MonoBehaviour
             attachSprayer.SetActive(true); sprayTank.SetActive(true);
             GreenCube1.GetComponent<MeshRenderer>().enabled = true;
             GreenCube2.GetComponent<MeshRenderer>().enabled = true;
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
         }
         else if (MainMenu.levelNo == 8)
         {
@@ -109,7 +109,7 @@ public class GamePlayTractor : MonoBehaviour
             sprayField.SetActive(true); sprayTank.SetActive(false);
             // Here the hint timer starts before the tractor swap; both run in the same frame, so
             // the order changes nothing.
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
             tractor.SetActive(false); back_camera.SetActive(false); rccMainCamera.SetActive(true);
             wholeTractor4.transform.position = refPoint.transform.position; wholeTractor4.transform.rotation = refPoint.transform.rotation; wholeTractor4.SetActive(true);
             GreenCube1.GetComponent<MeshRenderer>().enabled = false;
@@ -121,7 +121,7 @@ public class GamePlayTractor : MonoBehaviour
             Lev_1.SetActive(false);Lev_2.SetActive(false);Lev_3.SetActive(false);Lev_4.SetActive(false);Lev_5.SetActive(true);
             Lev_6.SetActive(false); Lev_7.SetActive(false); Lev_8.SetActive(false); Lev_9.SetActive(false); Lev_10.SetActive(false);
             cube.SetActive(false); tractor.SetActive(false); harvest.SetActive(false); back_camera.SetActive(false); reachFarm.SetActive(true);
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
             GreenCube1.GetComponent<MeshRenderer>().enabled = true;
             GreenCube2.GetComponent<MeshRenderer>().enabled = true;
         }
@@ -131,7 +131,7 @@ public class GamePlayTractor : MonoBehaviour
             Lev_6.SetActive(false); Lev_7.SetActive(false); Lev_8.SetActive(false); Lev_9.SetActive(false); Lev_10.SetActive(false);
             cube.SetActive(false); tractor.SetActive(false); back_camera.SetActive(false);
             harvestCrop.SetActive(true);
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
             wholeTractor5.transform.position = refPoint.transform.position; wholeTractor5.transform.rotation = refPoint.transform.rotation; wholeTractor5.SetActive(true);
             GreenCube1.GetComponent<MeshRenderer>().enabled = false;
             GreenCube2.GetComponent<MeshRenderer>().enabled = false;
@@ -143,7 +143,7 @@ public class GamePlayTractor : MonoBehaviour
             Lev_6.SetActive(true);Lev_7.SetActive(false);Lev_8.SetActive(false);Lev_9.SetActive(false);Lev_10.SetActive(false);
             cube.SetActive(false);
             loadHarvest.SetActive(true);
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
         }
         // Sell
         else if (MainMenu.levelNo == 12)
@@ -153,7 +153,7 @@ public class GamePlayTractor : MonoBehaviour
             cube.SetActive(false);
             tractor.SetActive(false); back_camera.SetActive(false);
             sellCrop.SetActive(true);
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
         }
         //load
         else if (MainMenu.levelNo == 13)
@@ -161,7 +161,7 @@ public class GamePlayTractor : MonoBehaviour
             Lev_1.SetActive(false);Lev_2.SetActive(false);Lev_3.SetActive(false);Lev_4.SetActive(false);Lev_5.SetActive(false);
             Lev_6.SetActive(false);Lev_7.SetActive(false);Lev_8.SetActive(true);Lev_9.SetActive(false);Lev_10.SetActive(false);
             cube.SetActive(false);loadHarvest.SetActive(true);
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
         }
         //sell
         else if (MainMenu.levelNo == 14)
@@ -169,7 +169,7 @@ public class GamePlayTractor : MonoBehaviour
             Lev_1.SetActive(false);Lev_2.SetActive(false);Lev_3.SetActive(false);Lev_4.SetActive(false);Lev_5.SetActive(false);
             Lev_6.SetActive(false);Lev_7.SetActive(false);Lev_8.SetActive(false);Lev_9.SetActive(true);Lev_10.SetActive(false);
             cube.SetActive(false); tractor.SetActive(false); back_camera.SetActive(false);
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
             sellCrop.SetActive(true); 
         }
         else if (MainMenu.levelNo == 15)
@@ -179,7 +179,7 @@ public class GamePlayTractor : MonoBehaviour
             cube.SetActive(false); tractor.SetActive(false); back_camera.SetActive(false);
             // Level 15 is the last, so the next button is hidden.
             sellCrop.SetActive(true); nextBtn.SetActive(false);
-            StartCoroutine(wait());
+            StartCoroutine(hideTaskHints());
         }
 
         // Ads stay active unless the "adsShow" preference is exactly "false", and a missing key
@@ -279,7 +279,7 @@ public class GamePlayTractor : MonoBehaviour
     /// Hides every task hint five seconds after the level starts. WaitForSeconds uses scaled time,
     /// so a pause delays it.
     /// </summary>
-    IEnumerator wait()
+    IEnumerator hideTaskHints()
     {
         yield return new WaitForSeconds(5f);
         AttachCult.SetActive(false);

@@ -19,38 +19,38 @@ public class wheetload : MonoBehaviour {
     public void OnTriggerEnter(Collider col)
     {
         // The three coroutines run side by side on scaled time. Wheat moves at 1.5, 2.5 and 4
-        // seconds, and jj completes the level last. Entering the trigger again starts another set.
+        // seconds, and the third completes the level. Entering the trigger again starts another set.
         if(col.gameObject.tag == "Load3")
         {
-            StartCoroutine(jj());
-            StartCoroutine(hh());
-            StartCoroutine(kk());
+            StartCoroutine(loadWheat3());
+            StartCoroutine(loadWheat1());
+            StartCoroutine(loadWheat2());
 
         }
     }
 
-    IEnumerator hh()
+    IEnumerator loadWheat1()
     {
         yield return new WaitForSeconds(1.5f);
         wheetinfield1.SetActive(false);
         wheetOntroly.SetActive(true);
     }
-    IEnumerator kk()
+    IEnumerator loadWheat2()
     {
         yield return new WaitForSeconds(2.5f);
         wheetinfield2.SetActive(false);
         wheetintroly2.SetActive(true);
     }
-    IEnumerator jj()
+    IEnumerator loadWheat3()
     {
         yield return new WaitForSeconds(4f);
         wheetinfiled3.SetActive(false);
         wheetintroly3.SetActive(true);
        
-        hhh();
+        completeLevel();
     }
 
-    void hhh()
+    void completeLevel()
     {
         complete.SetActive(true);
         Time.timeScale = 0f;
