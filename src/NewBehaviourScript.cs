@@ -114,7 +114,7 @@ public class NewBehaviourScript : MonoBehaviour {
 		// Time is frozen only after the wait, because WaitForSeconds uses scaled time and would
 		// never finish at timeScale 0. MainMenu.Start sets it back to 1.
 		Time.timeScale = 0f;
-		this.LevelComplete.SetActive(true);
+		LevelComplete.SetActive(true);
 	}
 		
 

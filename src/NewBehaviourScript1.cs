@@ -150,7 +150,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
 		// Time is frozen only after the wait, because WaitForSeconds uses scaled time and would
 		// stall at 0. MainMenu.Start restores it.
 		Time.timeScale = 0f;
-		this.LevelComplete.SetActive(true);
+		LevelComplete.SetActive(true);
 	}
 
 

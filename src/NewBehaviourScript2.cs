@@ -85,7 +85,7 @@ public class NewBehaviourScript2 : MonoBehaviour {
 		// Time is frozen only after the wait, since scaled-time waits stall at 0. MainMenu.Start
 		// sets it back to 1.
 		Time.timeScale = 0f;
-		this.LevelComplete.SetActive(true);
+		LevelComplete.SetActive(true);
 	}
 
 

@@ -15,7 +15,6 @@ public class TimerTest : MonoBehaviour {
     public GameObject f1, f2, f3, f4, f5, f6, f7,f8;
     public GameObject Failed;
     public GameObject Complete;
-    string str;
     float timer;
     bool isAds;
     public static TimerTest instance;
@@ -290,8 +289,7 @@ public class TimerTest : MonoBehaviour {
 
         // Parsing the text starts the counter and the display at the same value. int.Parse throws
         // FormatException if the text is not a whole number.
-        str = levelTime.text;
-        timer = int.Parse(str);
+        timer = int.Parse(levelTime.text);
     }
    
 }

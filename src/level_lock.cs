@@ -11,10 +11,8 @@ public class level_lock : MonoBehaviour
     void Start()
     {
         instance = this;
-        // Returns 0 when nothing is saved, and then no locks are hidden.
-        int level_no = PlayerPrefs.GetInt("levels");
-
-        unlock(level_no);
+        // GetInt returns 0 when nothing is saved, and then no locks are hidden.
+        unlock(PlayerPrefs.GetInt("levels"));
     }
 
     // Update is called once per frame
